@@ -6,7 +6,7 @@ using HarmonyLib;
 using UnityEngine;
 
 namespace LastStand {
-    [BepInPlugin("com.modmaker.laststandeffect", "Last Stand Effect", "2.0.0")]
+    [BepInPlugin(GUID, NAME, VERSION)]
     [BepInDependency("com.sinai.SideLoader", "3.7.5")]
     [BepInDependency("com.ehaugw.tinyhelper", "2.0.0")]
 
