@@ -70,7 +70,7 @@ namespace LastStand {
             public static float LifeSpan = 30f;
             public static float RefreshRate = 1f;
             public static float HealthRestored = 1.0f; // 100%
-            private float activationHealth = -1f;
+            private float missingHealth = -1f;
 
             public override void ActivateLocally(Character _affectedCharacter, object[] _infos)
             {
@@ -83,19 +83,19 @@ namespace LastStand {
                 }
             }
 
-            public float CacheMaxHealthAndHeal(Character _affectedCharacter)
+            public float CacheMissingHealthAndHeal(Character _affectedCharacter)
             {
                 // The -1 sentinel makes the heal happen once per instance. Zero missing health
                 // caches 0, which is not negative, so later ticks deal no damage and skip healing.
-                if( activationHealth < 0f)
+                if( missingHealth < 0f)
                 {
                     // The missing health is measured before healing, so it is the amount restored
                     // and the base for the drain.
-                    activationHealth = _affectedCharacter.ActiveMaxHealth - _affectedCharacter.Stats.CurrentHealth;
-                    _affectedCharacter.Stats.AffectHealth(activationHealth * HealthRestored);
+                    missingHealth = _affectedCharacter.ActiveMaxHealth - _affectedCharacter.Stats.CurrentHealth;
+                    _affectedCharacter.Stats.AffectHealth(missingHealth * HealthRestored);
                 }
 
-                return activationHealth;
+                return missingHealth;
             }
 
             public float GetDamagePerTick(Character _affectedCharacter)
@@ -103,7 +103,7 @@ namespace LastStand {
                 // The total drain is 1.4 times the amount healed, spread over LifeSpan /
                 // RefreshRate ticks. For 100 missing health, that is 100 healed and 100 * 1.4 / 30
                 // ≈ 4.67 per tick, or 140 over the 30 ticks.
-                return CacheMaxHealthAndHeal(_affectedCharacter) * Percentage / (LifeSpan / RefreshRate);
+                return CacheMissingHealthAndHeal(_affectedCharacter) * Percentage / (LifeSpan / RefreshRate);
             }
         }
     }
