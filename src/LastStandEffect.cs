@@ -54,8 +54,8 @@ namespace LastStand {
             EffectSignature effectSignature = lastStandDamage_Status.StatusEffectSignature;
 
             // Create Effects Parent
-            GameObject efp = LastStandManager.MakeFreshObject("Effects", true, true, effectSignature.transform);
-            var LastStandDamageEffect = efp.AddComponent<LastStandDamage>();
+            GameObject effectsParent = LastStandManager.MakeFreshObject("Effects", true, true, effectSignature.transform);
+            var LastStandDamageEffect = effectsParent.AddComponent<LastStandDamage>();
             // The effect must stay repeatable so it fires on every refresh tick rather than only
             // once.
             LastStandDamageEffect.UseOnce = false;
